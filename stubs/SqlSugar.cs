@@ -51,7 +51,25 @@ public class UpdateNavTask<T>(DataConnection db, T entity)
 
     public class NavTask<TChild>(DataConnection db, T entity, Expression<Func<T, List<TChild>>> navigation) where TChild : class
     {
-        // Navigation update: to come.
-        public bool ExecuteCommand() => throw new NotImplementedException();
+        // In one transaction: the row, its listed children (key 0: inserted), its other children deleted.
+        public bool ExecuteCommand()
+        {
+            var link = ((MemberExpression)navigation.Body).Member.GetCustomAttribute<Navigate>();
+            var parentKey = db.MappingSchema.GetEntityDescriptor(typeof(T))[link.ThisKey].MemberAccessor.GetValue(entity);
+            var child = db.MappingSchema.GetEntityDescriptor(typeof(TChild));
+            var key = child.Columns.Single(c => c.IsPrimaryKey).MemberAccessor;
+            var lines = navigation.Compile()(entity);
+            using var transaction = db.BeginTransaction();
+            var written = db.Update(entity) > 0;
+            foreach (var old in db.GetTable<TChild>().Where(c => Sql.Property<object>(c, link.OtherKey).Equals(parentKey)).ToList())
+                if (!lines.Any(c => Equals(key.GetValue(c), key.GetValue(old)))) db.Delete(old);
+            foreach (var line in lines)
+            {
+                child[link.OtherKey].MemberAccessor.SetValue(line, parentKey);
+                if (Equals(key.GetValue(line), 0)) db.Insert(line); else db.Update(line);
+            }
+            transaction.Commit();
+            return written;
+        }
     }
 }

@@ -46,4 +46,18 @@ public class StockRepositoryTests
     public void PlainRepositoriesReadTheirRows() =>
         Assert.Equal([3, 0, 0, 3], [Rows(new StockRepository(new StockInfoDetailRepository(unitOfWork), stock).StockInfoDetailRepository),
             Rows(new StockInfo_HtyRepository(unitOfWork)), Rows(new StockInfoDetail_HtyRepository(unitOfWork)), Rows(new VV_StockInfoDetRepository(unitOfWork))]);
+
+    [Fact]
+    public void UpdateDataWithDetailWritesStockAndExactlyTheListedLines()
+    {
+        var stockInfo = stock.GetStockInfo("P1");
+        stockInfo.Remark = "moved";
+        stockInfo.Details.RemoveAt(1);
+        stockInfo.Details[0].MaterielCode = "M5";
+        stockInfo.Details.Add(new Dt_StockInfoDetail { MaterielCode = "M6" });
+        Assert.True(stock.UpdateDataWithDetail(stockInfo));
+        var saved = stock.GetStockInfo("P1");
+        Assert.Equal("moved M5,M6", saved.Remark + " " + string.Join(",", saved.Details.Select(x => x.MaterielCode).Order()));
+        Assert.Single(stock.GetStockInfo("P2").Details);
+    }
 }
