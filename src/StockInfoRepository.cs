@@ -21,7 +21,7 @@ namespace PrireFen
             // view.
             var join = Db.Queryable<Dt_LocationInfo>().InnerJoin<Dt_StockInfo>((a,b)=> a.LocationCode == b.LocationCode);
 
-            var data = join.Select((a, b) => new StockViewDTO
+            return join.Select((a, b) => new StockViewDTO
             {
                 AreaId = a.AreaId,
                 LocationCode = b.LocationCode,
@@ -45,8 +45,6 @@ namespace PrireFen
                 StockStatus = b.StockStatus,
                 Details = b.Details
             }).Includes(x=>x.Details).ToList();
-
-            return data;
         }
 
         public Dt_StockInfo GetStockInfo(string palletCode)
